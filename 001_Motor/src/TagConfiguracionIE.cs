@@ -1,0 +1,176 @@
+using System;
+
+/// <summary>
+/// A browser setting or add-on. It mixes plain setting fields with file identity fields; fields
+/// that do not apply to an entry simply stay null.
+/// </summary>
+class TagConfiguracionIE
+{
+    private String p_value;
+    private String p_nombreValor;
+    private String p_nombre;
+    private String p_descripcion;
+    /// <summary>
+    /// Class ID kept as text; braces and letter case are not normalized here.
+    /// </summary>
+    private String p_clsid;
+    /// <summary>
+    /// The original file name and the on-disk file name are kept apart so a renamed binary can be
+    /// seen.
+    /// </summary>
+    private String p_nom_archivo_original;
+    private String p_nom_archivo;
+    private String p_version;
+    private String p_idioma;
+    private String p_fabricante;
+    /// <summary>
+    /// Size in bytes as a string, so callers must parse it before any arithmetic.
+    /// </summary>
+    private String p_tamBytes;
+    /// <summary>
+    /// Hashes are opaque strings; comparisons are ordinal unless the caller normalizes hex case.
+    /// </summary>
+    private String p_md5;
+    private String p_sha1;
+    private String p_menuText;
+
+    public void SetValue(String Value)
+    {
+        p_value = Value;
+    }
+
+    public String GetValue()
+    {
+        return p_value;
+    }
+
+    public void SetNombreValor(String NombreValor)
+    {
+        p_nombreValor = NombreValor;
+    }
+
+    public String GetNombreValor()
+    {
+        return p_nombreValor;
+    }
+
+    public void SetNombre(String Nombre)
+    {
+        p_nombre = Nombre;
+    }
+
+    public String GetNombre()
+    {
+        return p_nombre;
+    }
+
+    public void SetDescripcion(String Descripcion)
+    {
+        p_descripcion = Descripcion;
+    }
+
+    public String GetDescripcion()
+    {
+        return p_descripcion;
+    }
+
+    public void SetClsid(String Clsid)
+    {
+        p_clsid = Clsid;
+    }
+
+    public String GetClsid()
+    {
+        return p_clsid;
+    }
+
+    public void SetNom_archivo_original(String Nom_archivo_original)
+    {
+        p_nom_archivo_original = Nom_archivo_original;
+    }
+
+    public String GetNom_archivo_original()
+    {
+        return p_nom_archivo_original;
+    }
+
+    public void SetNom_archivo(String Nom_archivo)
+    {
+        p_nom_archivo = Nom_archivo;
+    }
+
+    public String GetNom_archivo()
+    {
+        return p_nom_archivo;
+    }
+
+    public void SetVersion(String Version)
+    {
+        p_version = Version;
+    }
+
+    public String GetVersion()
+    {
+        return p_version;
+    }
+
+    public void SetIdioma(String Idioma)
+    {
+        p_idioma = Idioma;
+    }
+
+    public String GetIdioma()
+    {
+        return p_idioma;
+    }
+
+    public void SetFabricante(String Fabricante)
+    {
+        p_fabricante = Fabricante;
+    }
+
+    public String GetFabricante()
+    {
+        return p_fabricante;
+    }
+
+    public void SetTamBytes(String TamBytes)
+    {
+        p_tamBytes = TamBytes;
+    }
+
+    public String GetTamBytes()
+    {
+        return p_tamBytes;
+    }
+
+    public void SetMd5(String Md5)
+    {
+        p_md5 = Md5;
+    }
+
+    public String GetMd5()
+    {
+        return p_md5;
+    }
+
+    public void SetSha1(String Sha1)
+    {
+        p_sha1 = Sha1;
+    }
+
+    public String GetSha1()
+    {
+        return p_sha1;
+    }
+
+    public void SetMenuText(String MenuText)
+    {
+        p_menuText = MenuText;
+    }
+
+    public String GetMenuText()
+    {
+        return p_menuText;
+    }
+}
