@@ -64,6 +64,25 @@ namespace Pruebas
 		}
 
 		[Fact]
+		public void ComprobarDatos_VersionAntigua_AlAceptarlaDescargaElInstaladorYLoEjecuta()
+		{
+			var titulos = new List<string>();
+			string descargado = Path.Combine(Path.GetTempPath(), "Upgrade_Conan.exe");
+			File.Delete(descargado);
+			// Una ventana abierta anula el cierre de la aplicación, que cerraría los cuadros de las demás pruebas.
+			bool cierre = false;
+			using (Form ventana = new Form())
+			{
+				ventana.FormClosing += (s, e) => { cierre |= e.CloseReason == CloseReason.ApplicationExitCall; e.Cancel = true; };
+				ventana.Show();
+				Assert.Equal(4, Entorno.Contestando(DialogResult.Yes, titulos, () => entorno.NuevaComunicacion().ComprobarDatos("ana", "clave1", "0123", ref sesion, ref nombre)));
+			}
+			Assert.True(cierre);
+			Assert.Single(titulos);
+			Assert.Equal(File.ReadAllBytes(entorno.Instalador), File.ReadAllBytes(descargado));
+		}
+
+		[Fact]
 		public void ComprobarDatos_VersionActual_Devuelve1()
 		{
 			Assert.Equal(1, entorno.NuevaComunicacion().ComprobarDatos("ana", "clave1", entorno.VersionActual, ref sesion, ref nombre));

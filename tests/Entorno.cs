@@ -20,17 +20,16 @@ namespace Pruebas
 		public readonly Servidor Servidor;
 		public readonly string Url;
 		public readonly string VersionActual;
+		public readonly string Instalador = typeof(Servidor).Assembly.Location;	// un ejecutable que termina enseguida
 
 		public Entorno()
 		{
-			string instalador = Path.GetTempFileName();
-			File.WriteAllText(instalador, "instalador " + Guid.NewGuid());
 			using (var sha = System.Security.Cryptography.SHA1.Create())
 			{
-				VersionActual = BitConverter.ToString(sha.ComputeHash(File.ReadAllBytes(instalador))).Replace("-", "");
+				VersionActual = BitConverter.ToString(sha.ComputeHash(File.ReadAllBytes(Instalador))).Replace("-", "");
 			}
 			int puerto = PuertoLibre();
-			Servidor = new Servidor(puerto, instalador, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "usuarios.txt"));
+			Servidor = new Servidor(puerto, Instalador, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "usuarios.txt"));
 			Servidor.Iniciar();
 			Url = "http://localhost:" + puerto + "/";
 		}

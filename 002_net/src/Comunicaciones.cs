@@ -26,12 +26,14 @@ namespace net
 			this.servidor = servidor;
 			this.login_usuario = login_usuario;
 			this.script_interfaz_cliente = script_interfaz_cliente;
+			file_upgrade = "Upgrade_Conan.exe";
 			dirProxy = "";
 		}
 
 		public Comunicaciones(string servidor)
 		{
 			this.servidor = servidor;
+			file_upgrade = "Upgrade_Conan.exe";
 			dirProxy = "";
 		}
 
