@@ -426,7 +426,8 @@ namespace Motor
                 {
                     // int.Parse throws on non-numeric text or on a value outside the int range.
                     // The catch below turns either case into invalid data instead of a crash.
-                    if (int.Parse(textBoxPuerto.Text) <= 65526)
+                    int puerto = int.Parse(textBoxPuerto.Text);
+                    if (puerto > 0 && puerto <= 65535)
                     {
                         cnx.UsarProxy(proxydir + ":" + textBoxPuerto.Text);
                     }
