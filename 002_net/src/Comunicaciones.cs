@@ -338,7 +338,7 @@ namespace net
 									System.Windows.Forms.Application.DoEvents();
 									Process proc = new Process();
 
-									ProcessStartInfo procInfo = new ProcessStartInfo(System.IO.Path.GetTempPath() + "\\" + "Upgrade_Conan.exe");
+									ProcessStartInfo procInfo = new ProcessStartInfo(System.IO.Path.GetTempPath() + file_upgrade);
 												
 									proc.StartInfo = procInfo;
 									System.Windows.Forms.Application.DoEvents();
