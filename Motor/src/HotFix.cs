@@ -121,7 +121,7 @@ internal class HotFix
     /// </summary>
     public static List<HotFix> FillHotFixes()
     {
-        ManagementObjectCollection instances = new ManagementClass(@"\\" + Environment.MachineName.ToString() + @"\" + "root" + @"\" + "cimv2" + ":" + "Win32_QuickFixEngineering").GetInstances();
+        ManagementObjectCollection instances = new ManagementClass(@"\\" + Environment.MachineName + @"\root\cimv2:Win32_QuickFixEngineering").GetInstances();
         // Returns null only if GetInstances yields null. A machine with no updates gives an empty
         // list instead.
         if (instances == null) { return null; }
