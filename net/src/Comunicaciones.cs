@@ -93,8 +93,7 @@ namespace net
 
 			postValues.Add("password", password);
 
-			string action = "check_incidence";
-			postValues.Add("action", action);
+			postValues.Add("action", "check_incidence");
 			byte[] iError = null; 
 			bool salir = true;
 
@@ -171,12 +170,11 @@ namespace net
 			try
 			{	
 				NameValueCollection postValues = new NameValueCollection();
-				string action = "receive_incidence";
-				postValues.Add("action", action);
+				postValues.Add("action", "receive_incidence");
 				postValues.Add("username", username);
 				postValues.Add("password", password);
 		
-				string result = UploadFileEx(fileName, url_script, "file", "text/xml", postValues, new System.Net.CookieContainer());
+				UploadFileEx(fileName, url_script, "file", "text/xml", postValues, new System.Net.CookieContainer());
 
 				return 1;
 			}
@@ -210,14 +208,12 @@ namespace net
 			if (sha != null && sha != "" && sha != "100")
 			{
 				upgrade = true;
-				string action = "check_version";
-				postValues.Add("action", action);
+				postValues.Add("action", "check_version");
 				postValues.Add("sha1", sha);
 			}
 			else
 			{
-				string action = "check_user";
-				postValues.Add("action", action);
+				postValues.Add("action", "check_user");
 			}
 
 			ServicePointManager.CertificatePolicy = new Certificado();
@@ -259,13 +255,11 @@ namespace net
 
 				loginValues.Add("password", passstr);
 				loginValues.Add("username", idusuariostr);
-				string action = "check_user";
-				loginValues.Add("action", action);
+				loginValues.Add("action", "check_user");
 
 				iError = websClient.UploadValues(url_script, "POST", loginValues);	
 
 
-				string php = System.Text.Encoding.ASCII.GetString(iError);
 				idsesion = System.Text.Encoding.ASCII.GetString(iError);
 			}
 			catch (WebException)
@@ -283,8 +277,7 @@ namespace net
 				NameValueCollection nombrevalues = new NameValueCollection();
 				nombrevalues.Add("password", passstr);
 				nombrevalues.Add("username", idusuariostr);
-				string action = "receive_username";
-				nombrevalues.Add("action", action);
+				nombrevalues.Add("action", "receive_username");
 				try
 				{
 					iError = websClient.UploadValues(url_script, "POST", nombrevalues);
@@ -333,8 +326,7 @@ namespace net
 								{
 									bandera = false;						
 									System.Windows.Forms.Application.DoEvents();
-									action = "upgrade_conan";
-									websClient.DownloadFile(url_script+"?PHPSESSID="+idsesion+"&action=" + action, System.IO.Path.GetTempPath() +file_upgrade);
+									websClient.DownloadFile(url_script+"?PHPSESSID="+idsesion+"&action=upgrade_conan", System.IO.Path.GetTempPath() +file_upgrade);
 									System.Windows.Forms.Application.DoEvents();
 									Process proc = new Process();
 
@@ -385,8 +377,7 @@ namespace net
 				Uri url_script = new Uri(servidor + script_interfaz_cliente);
 			
 				NameValueCollection postValues = new NameValueCollection();
-				string action = "check_conectivity";
-				postValues.Add("action", action);
+				postValues.Add("action", "check_conectivity");
 				websClient.UploadValues(url_script, "POST", postValues);
 				return true;
 			}
@@ -410,8 +401,7 @@ namespace net
 			Uri url_script = new Uri(servidor + script_interfaz_cliente);
 			
 			NameValueCollection postValues = new NameValueCollection();
-			string action = "report_issue";
-			postValues.Add("action", action);
+			postValues.Add("action", "report_issue");
 			postValues.Add("password", password);
 			postValues.Add("username", username);
 			postValues.Add("error_info", errorInfo);
