@@ -94,7 +94,7 @@ namespace net
 			postValues.Add("password", password);
 
 			postValues.Add("action", "check_incidence");
-			byte[] iError = null; 
+			byte[] respuesta = null; 
 			bool salir = true;
 
 			string url_script_check = servidor + script;
@@ -104,7 +104,7 @@ namespace net
 			bool devolver = false;
 			try
 			{
-				iError = websClient.UploadValues(url_script_check, "POST", postValues);
+				respuesta = websClient.UploadValues(url_script_check, "POST", postValues);
 				salir = false;
 			}
 			catch (WebException ew)
@@ -121,13 +121,13 @@ namespace net
 				return false;//Hubo un error, no la pudo pasar
 			else
 			{
-				if (Encoding.ASCII.GetString(iError) == "-1")
+				if (Encoding.ASCII.GetString(respuesta) == "-1")
 				{
 					devolver = false;
 				}
 				else
 				{
-					idincidenciabd = Encoding.ASCII.GetString(iError);
+					idincidenciabd = Encoding.ASCII.GetString(respuesta);
 					devolver = true;
 				}
 			}
@@ -217,13 +217,13 @@ namespace net
 			}
 
 			ServicePointManager.CertificatePolicy = new Certificado();
-			byte[] iError = null; 
+			byte[] respuesta = null; 
 			if (!upgrade)
 			{
 			
 				try
 				{
-					iError = websClient.UploadValues(url_script, "POST", postValues);
+					respuesta = websClient.UploadValues(url_script, "POST", postValues);
 				}
 				catch (WebException ew)
 				{
@@ -238,7 +238,7 @@ namespace net
 
 				if (salir)
 					return 2;//Hubo un error, no la pudo pasar
-				if (Encoding.ASCII.GetString(iError) == "c" || Encoding.ASCII.GetString(iError) == "u")
+				if (Encoding.ASCII.GetString(respuesta) == "c" || Encoding.ASCII.GetString(respuesta) == "u")
 					return 3;
 				else
 				{
@@ -257,10 +257,10 @@ namespace net
 				loginValues.Add("username", idusuariostr);
 				loginValues.Add("action", "check_user");
 
-				iError = websClient.UploadValues(url_script, "POST", loginValues);	
+				respuesta = websClient.UploadValues(url_script, "POST", loginValues);	
 
 
-				idsesion = System.Text.Encoding.ASCII.GetString(iError);
+				idsesion = System.Text.Encoding.ASCII.GetString(respuesta);
 			}
 			catch (WebException)
 			{
@@ -270,7 +270,7 @@ namespace net
 				return 2;//Hubo un error, no la pudo pasar
 
 	
-			if (Encoding.ASCII.GetString(iError) == "c" || Encoding.ASCII.GetString(iError) == "u")
+			if (Encoding.ASCII.GetString(respuesta) == "c" || Encoding.ASCII.GetString(respuesta) == "u")
 				return 3;
 			else			//IF: hacemos un recibir nombre usuario
 			{
@@ -280,8 +280,8 @@ namespace net
 				nombrevalues.Add("action", "receive_username");
 				try
 				{
-					iError = websClient.UploadValues(url_script, "POST", nombrevalues);
-					nombreusuario = Encoding.Default.GetString(iError);
+					respuesta = websClient.UploadValues(url_script, "POST", nombrevalues);
+					nombreusuario = Encoding.Default.GetString(respuesta);
 				}
 				catch(WebException)
 				{
@@ -296,7 +296,7 @@ namespace net
 				{	
 					try
 					{
-						iError = websClient.UploadValues(url_script, "POST", postValues);
+						respuesta = websClient.UploadValues(url_script, "POST", postValues);
 					}
 					catch (WebException)
 					{
@@ -308,7 +308,7 @@ namespace net
 					return 2;//Hubo un error, no la pudo pasar
 				else
 				{
-					if (System.Text.Encoding.ASCII.GetString(iError) == "1")
+					if (System.Text.Encoding.ASCII.GetString(respuesta) == "1")
 					{
 						return 1;
 					}
@@ -319,12 +319,12 @@ namespace net
 						"¿Desea descargar la nueva versión y desinstalar la actual ahora?", "Configuración y Análisis", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 						if (dr == DialogResult.Yes)	//BOTON YES
 						{
-							bool bandera = false;
+							bool reintentar = false;
 							do
 							{
 								try
 								{
-									bandera = false;						
+									reintentar = false;						
 									System.Windows.Forms.Application.DoEvents();
 									websClient.DownloadFile(url_script+"?PHPSESSID="+idsesion+"&action=upgrade_conan", System.IO.Path.GetTempPath() +file_upgrade);
 									System.Windows.Forms.Application.DoEvents();
@@ -343,9 +343,9 @@ namespace net
 								{
 									DialogResult resultado = MessageBox.Show("Error en la descarga.\n" + "No se ha podido descargar la nueva versión de ConAn.\n", "Configuración y Análisis", MessageBoxButtons.RetryCancel, MessageBoxIcon.Stop);
 									if(resultado == DialogResult.Retry)
-										bandera = true;
+										reintentar = true;
 								}
-							} while (bandera==true);
+							} while (reintentar==true);
 						}	//FIN: boton yes
 						return 4;	
 					}	//FIN: existe un upgrade
