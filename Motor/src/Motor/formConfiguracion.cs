@@ -3,6 +3,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Net;
 using System.Windows.Forms;
 using net;
 
@@ -427,7 +428,7 @@ namespace Motor
                     // int.Parse throws on non-numeric text or on a value outside the int range.
                     // The catch below turns either case into invalid data instead of a crash.
                     int puerto = int.Parse(textBoxPuerto.Text);
-                    if (puerto > 0 && puerto <= 65535)
+                    if (puerto > IPEndPoint.MinPort && puerto <= IPEndPoint.MaxPort)
                     {
                         cnx.UsarProxy(proxydir + ":" + textBoxPuerto.Text);
                     }
