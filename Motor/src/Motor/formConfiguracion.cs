@@ -530,14 +530,12 @@ namespace Motor
                 }
                 finally
                 {
-                    
-                base.Dispose(true);
+                    base.Dispose(true);
                 }
             }
             else
             {
-                
-            base.Dispose(false);
+                base.Dispose(false);
             }
         }
 
